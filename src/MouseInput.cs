@@ -23,9 +23,9 @@ namespace HookInput.Mouse
         /// Create the mouse input. The hook delegate is kept in a field
         /// so that it is not garbage collected while hooked.
         /// </summary>
-        public MouseInput(GetHandle vc)
+        public MouseInput(GetHandle getHandle)
         {
-            this.GetHandle = vc;
+            this.GetHandle = getHandle;
         }
 
         /// <summary>
