@@ -59,9 +59,8 @@ namespace HookInput.Mouse
         private IntPtr MouseHookDelegate(int Code, IntPtr wParam, IntPtr lParam)
         {
             MSLLHOOKSTRUCT mouseEvent = (MSLLHOOKSTRUCT)Marshal.PtrToStructure(lParam, typeof(MSLLHOOKSTRUCT));
-            int iwParam = wParam.ToInt32();
 
-            if (iwParam == WM_LBUTTONUP)
+            if (wParam.ToInt32() == WM_LBUTTONUP)
             {
                 // Left button up
                 // Unhook here (no more mouse events without a mouse hook)
